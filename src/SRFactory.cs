@@ -76,10 +76,7 @@ namespace SellaVia.SoftReg
         {
             IHDSoftReg3rdParty functionalty;
             string sAssemblyFile = new System.Uri(typeof(SRFactory).Assembly.CodeBase).LocalPath;
-            // Only a path ending in exactly "\SellaVia.SoftReg.DLL" is trimmed to its folder,
-            // because Replace is case-sensitive. Any other casing leaves the full path in place,
-            // the Exists check fails and null is returned.
-            string sFunctionLibFile = string.Format("{0}\\{1}", sAssemblyFile.Replace("\\SellaVia.SoftReg.DLL", ""), "SellaVia.SoftReg.Function.dll");
+            string sFunctionLibFile = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(sAssemblyFile), "SellaVia.SoftReg.Function.dll");
             if (System.IO.File.Exists(sFunctionLibFile))
             {
                 System.Type[] objTypes = System.Reflection.Assembly.LoadFrom(sFunctionLibFile).GetTypes();
@@ -104,7 +101,7 @@ namespace SellaVia.SoftReg
         {
             IHDSoftReg functionalty;
             string sAssemblyFile = new System.Uri(typeof(SRFactory).Assembly.CodeBase).LocalPath;
-            string sFunctionLibFile = string.Format("{0}\\{1}", sAssemblyFile.Replace("\\SellaVia.SoftReg.DLL", ""), "SellaVia.SoftReg.Function.dll");
+            string sFunctionLibFile = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(sAssemblyFile), "SellaVia.SoftReg.Function.dll");
             if (System.IO.File.Exists(sFunctionLibFile))
             {
                 // Load and type errors from LoadFrom or GetTypes are not caught and reach the
