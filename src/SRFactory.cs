@@ -74,7 +74,6 @@ namespace SellaVia.SoftReg
 
         private static IHDSoftReg3rdParty LoadSoftReg3rdParty()
         {
-            IHDSoftReg3rdParty functionalty;
             string sAssemblyFile = new System.Uri(typeof(SRFactory).Assembly.CodeBase).LocalPath;
             string sFunctionLibFile = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(sAssemblyFile), "SellaVia.SoftReg.Function.dll");
             if (System.IO.File.Exists(sFunctionLibFile))
@@ -88,8 +87,7 @@ namespace SellaVia.SoftReg
                         // order that has an interface with this name wins.
                         if ((objType.GetInterface(typeof(IHDSoftReg3rdParty).Name) != null))
                         {
-                            functionalty = (IHDSoftReg3rdParty)System.Activator.CreateInstance(objType);
-                            return functionalty;
+                            return (IHDSoftReg3rdParty)System.Activator.CreateInstance(objType);
                         }
                     }
                 }
@@ -99,7 +97,6 @@ namespace SellaVia.SoftReg
 
         private static IHDSoftReg LoadSoftReg()
         {
-            IHDSoftReg functionalty;
             string sAssemblyFile = new System.Uri(typeof(SRFactory).Assembly.CodeBase).LocalPath;
             string sFunctionLibFile = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(sAssemblyFile), "SellaVia.SoftReg.Function.dll");
             if (System.IO.File.Exists(sFunctionLibFile))
@@ -118,8 +115,7 @@ namespace SellaVia.SoftReg
                         {
                             // CreateInstance needs a public parameterless constructor on the found
                             // class.
-                            functionalty = (IHDSoftReg)System.Activator.CreateInstance(objType);
-                            return functionalty;
+                            return (IHDSoftReg)System.Activator.CreateInstance(objType);
                         }
                     }
                 }
