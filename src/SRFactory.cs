@@ -85,7 +85,7 @@ namespace SellaVia.SoftReg
                     {
                         // The match is by simple interface name only. The first class in GetTypes
                         // order that has an interface with this name wins.
-                        if ((objType.GetInterface(typeof(IHDSoftReg3rdParty).Name) != null))
+                        if (objType.GetInterface(typeof(IHDSoftReg3rdParty).Name) != null)
                         {
                             return (IHDSoftReg3rdParty)System.Activator.CreateInstance(objType);
                         }
@@ -111,7 +111,7 @@ namespace SellaVia.SoftReg
                         // Because IHDSoftReg3rdParty extends IHDSoftReg, a class implementing the
                         // 3rd-party interface also matches here. Which class is picked depends on
                         // type order.
-                        if ((objType.GetInterface(typeof(IHDSoftReg).Name) != null))
+                        if (objType.GetInterface(typeof(IHDSoftReg).Name) != null)
                         {
                             // CreateInstance needs a public parameterless constructor on the found
                             // class.
